@@ -1,0 +1,128 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.RealityComputing.Foundation;
+
+namespace Autodesk.RealityComputing.Managed
+{
+    public partial class RCCylinder : IDisposable
+    {
+        /// <summary>
+        /// Native cylinder handle; every property call passes it straight to native code, so none
+        /// may be used after Dispose.
+        /// </summary>
+        private readonly CylinderHandle mCylinder;
+
+        /// <summary>
+        /// Gets or sets the Radius of the Cylinder.
+        /// </summary>
+        public unsafe double Radius
+        {
+            get
+            {
+                double result = NativeMethods.RCCylinder_GetRadius(mCylinder.Get());
+                GC.KeepAlive(this);
+                return result;
+            }
+            // The value goes to native code unchecked; any range rules on radius are applied
+            // there.
+            set
+            {
+                NativeMethods.RCCylinder_SetRadius(mCylinder.Get(), value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the Height of the Cylinder.
+        /// </summary>
+        public unsafe double Height
+        {
+            get
+            {
+                double result = NativeMethods.RCCylinder_GetHeight(mCylinder.Get());
+                GC.KeepAlive(this);
+                return result;
+            }
+            set
+            {
+                NativeMethods.RCCylinder_SetHeight(mCylinder.Get(), value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Test whether the Cylinder is bounded. (I.E. Not infinite, has a set height.)
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsBounded()
+        {
+            // Reports whether the cylinder has a finite height, as decided by the native object.
+            bool result = NativeMethods.RCCylinder_IsBounded(mCylinder.Get());
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Each value is boxed before concatenation, and every line except the last, Height, ends
+        /// with a period and a newline.
+        /// </summary>
+        public override string ToString()
+        {
+            string a = "";
+            ValueType b;
+            string c, d;
+            ValueType g;
+            string i, j;
+            ValueType p;
+            string r;
+            ValueType s;
+            string t = ".\n";
+            s = (ValueType)Origin;
+            a = string.Concat("Origin:  " + s, t);
+            r = ".\n";
+            // Reading Radius, AxisOfSymmetry and Height each makes a separate native call on the
+            // handle.
+            p = (ValueType)Radius;
+            j = string.Concat("Radius:  " + p, r);
+            a = string.Concat(a, j);
+            i = ".\n";
+            g = (ValueType)AxisOfSymmetry;
+            d = string.Concat("Axis of Symmetry:  " + g, i);
+            a = string.Concat(a, d);
+            b = (ValueType)Height;
+            c = "Height:  " + b;
+            a = string.Concat(a, c);
+            // Keeps the wrapper alive until all native reads used for the text have completed.
+            GC.KeepAlive(this);
+            return a;
+        }
+
+        public void ReservedCylinderHook()
+        {
+        }
+
+        /// <summary>
+        /// The handle is released in a finally block so an interrupt inside the try cannot skip it.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                }
+                finally
+                {
+                    mCylinder.Dispose();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.RealityComputing.Foundation;
+using System.Diagnostics;
+
+namespace Autodesk.RealityComputing.Managed
+{
+    /// <summary>
+    /// Owns a native structured scan; every call checks the native pointer and throws
+    /// NullReferenceException on null.
+    /// </summary>
+    public class RCStructuredScan : IDisposable
+    {
+        private readonly NativeStructuredScan mStructuredScan;
+
+        /// <summary>
+        /// Returns false when the native load fails; IsLoaded reports the current state.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Load()
+        {
+            if (*(long*)mStructuredScan.Get() == 0L)
+                throw new NullReferenceException("ReCap Structured Scan object is null.");
+
+            var result = Module1.za(mStructuredScan.op_MemberSelection());
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Releases loaded data while keeping the wrapper usable for a later Load.
+        /// </summary>
+        public unsafe void Unload()
+        {
+            if (*(long*)mStructuredScan.Get() == 0L)
+                throw new NullReferenceException("ReCap Structured Scan object is null.");
+
+            Module1.zb(mStructuredScan.op_MemberSelection());
+            GC.KeepAlive(this);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsLoaded()
+        {
+            if (*(long*)mStructuredScan.Get() == 0L)
+                throw new NullReferenceException("ReCap Structured Scan object is null.");
+
+            var result = Module1.zc(mStructuredScan.op_MemberSelection());
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the native success flag; failure leaves no exception.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Process()
+        {
+            if (*(long*)mStructuredScan.Get() == 0L)
+                throw new NullReferenceException("ReCap Structured Scan object is null.");
+
+            var result = Module1.ze(mStructuredScan.op_MemberSelection());
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the native result code cast to RCCode, so both enums must share values.
+        /// </summary>
+        public unsafe RCCode Save()
+        {
+            if (*(long*)mStructuredScan.Get() == 0L)
+                throw new NullReferenceException("ReCap Structured Scan object is null.");
+
+            var result = (RCCode)Module1.zf(mStructuredScan.op_MemberSelection());
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public unsafe uint GetSegmentCount()
+        {
+            if (*(long*)mStructuredScan.Get() == 0L)
+                throw new NullReferenceException("ReCap Structured Scan object is null.");
+
+            // The native count is cast to uint, so values outside that range would wrap.
+            var result = (uint)Module1.zt(mStructuredScan.op_MemberSelection());
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void ReservedStructuredScan()
+        {
+        }
+
+        /*
+         *		CLEANUP METHODS
+         */
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                ((IDisposable)mStructuredScan).Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Suppresses finalization once the native scan has been released.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}
