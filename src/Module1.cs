@@ -2,19 +2,125 @@
 
 internal static class Module1
 {
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="GetUnicodeChars", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     internal static extern unsafe char* GetUnicodeChars(
         Autodesk.RealityComputing.Foundation.RCString* p0
     );
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="GetAnsiChars", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     internal static extern unsafe sbyte* GetAnsiChars(
         Autodesk.RealityComputing.Foundation.RCString* p0
     );
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="AcGePlane_DisposeNative", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void sn(AcGePlane* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="AcGePoint3d_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void qs(AcGePoint3d* p0, double x, double y, double z);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="AcGeVector3d_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void qr(AcGeVector3d* p0, double x, double y, double z);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="AcGeVector2d_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void qt(AcGeVector2d* p0, double x, double y);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="o_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void qx(o* p0, double x, double y);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="q_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void re(q* p0, byte r, byte g, byte b, byte a);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_GetSize", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe uint rm(Autodesk.RealityComputing.Data.RCPointBuffer* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_Resize", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void rn(Autodesk.RealityComputing.Data.RCPointBuffer* p0, uint size);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_Clear", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void rp(Autodesk.RealityComputing.Data.RCPointBuffer* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_GetCoordinateType", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe Autodesk.RealityComputing.Data.RCCoordinateType rq(Autodesk.RealityComputing.Data.RCPointBuffer* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_SetCoordinateType", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void rr(Autodesk.RealityComputing.Data.RCPointBuffer* p0, Autodesk.RealityComputing.Data.RCCoordinateType type);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_AddAttribute", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool rt(Autodesk.RealityComputing.Data.RCPointBuffer* p0, Autodesk.RealityComputing.Data.RCAttributeType attribute);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_RemoveAttribute", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool ru(Autodesk.RealityComputing.Data.RCPointBuffer* p0, Autodesk.RealityComputing.Data.RCAttributeType attribute);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_HasAttribute", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool rv(Autodesk.RealityComputing.Data.RCPointBuffer* p0, Autodesk.RealityComputing.Data.RCAttributeType attribute);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_SetColumnIndexAt", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool sd(Autodesk.RealityComputing.Data.RCPointBuffer* p0, ulong index, uint columnIndex);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_SetRowIndexAt", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool sg(Autodesk.RealityComputing.Data.RCPointBuffer* p0, ulong index, uint rowIndex);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCSphericalModel_GetColumnCount", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe ulong ym(Autodesk.RealityComputing.Data.RCSphericalModel* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCSphericalModel_GetRowCount", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe ulong yn(Autodesk.RealityComputing.Data.RCSphericalModel* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCSphericalModel_ComputeTargetPrecision", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe double yv(Autodesk.RealityComputing.Data.RCSphericalModel* p0, uint bits);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCStructuredScan_Load", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool za(Autodesk.RealityComputing.Data.RCStructuredScan* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCStructuredScan_Unload", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe void zb(Autodesk.RealityComputing.Data.RCStructuredScan* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCStructuredScan_IsLoaded", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool zc(Autodesk.RealityComputing.Data.RCStructuredScan* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCStructuredScan_Process", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool ze(Autodesk.RealityComputing.Data.RCStructuredScan* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCStructuredScan_Save", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe Autodesk.RealityComputing.Foundation.RCCode zf(Autodesk.RealityComputing.Data.RCStructuredScan* p0);
+
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCStructuredScan_GetSegmentCount", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    internal static extern unsafe ulong zt(Autodesk.RealityComputing.Data.RCStructuredScan* p0);
 
     internal static unsafe string convertFromRecapANSI(Autodesk.RealityComputing.Foundation.RCString* str)
     {

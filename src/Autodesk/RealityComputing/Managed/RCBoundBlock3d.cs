@@ -10,6 +10,11 @@ namespace Autodesk.RealityComputing.Managed {
     {
         private readonly BoundBlockHandle mBlock;
 
+        public unsafe RCBoundBlock3d()
+        {
+            mBlock = new BoundBlockHandle(NativeMethods.RCBoundBlock3d_Create());
+        }
+
         public void ReservedBoundBlockHook()
         {
         }

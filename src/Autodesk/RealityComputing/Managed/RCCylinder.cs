@@ -12,6 +12,49 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         private readonly CylinderHandle mCylinder;
 
+        public unsafe RCCylinder()
+        {
+            mCylinder = new CylinderHandle(NativeMethods.RCCylinder_Create());
+        }
+
+        /// <summary>
+        /// Gets or sets the Origin of the Cylinder.
+        /// </summary>
+        public unsafe RCVector3d Origin
+        {
+            get
+            {
+                AcGePoint3d result = NativeMethods.RCCylinder_GetOrigin(mCylinder.Get());
+                GC.KeepAlive(this);
+                return new RCVector3d(result.x, result.y, result.z);
+            }
+            set
+            {
+                AcGePoint3d origin;
+                NativeMethods.RCCylinder_SetOrigin(mCylinder.Get(), value.ToAcGePoint3D(&origin));
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the Axis of Symmetry of the Cylinder.
+        /// </summary>
+        public unsafe RCVector3d AxisOfSymmetry
+        {
+            get
+            {
+                AcGeVector3d result = NativeMethods.RCCylinder_GetAxisOfSymmetry(mCylinder.Get());
+                GC.KeepAlive(this);
+                return new RCVector3d(result.x, result.y, result.z);
+            }
+            set
+            {
+                AcGeVector3d axis;
+                NativeMethods.RCCylinder_SetAxisOfSymmetry(mCylinder.Get(), value.ToAcGeVector3D(&axis));
+                GC.KeepAlive(this);
+            }
+        }
+
         /// <summary>
         /// Gets or sets the Radius of the Cylinder.
         /// </summary>

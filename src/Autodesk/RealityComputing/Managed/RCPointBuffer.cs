@@ -12,6 +12,11 @@ namespace Autodesk.RealityComputing.Managed
     {
         private readonly NativePointBuffer mPointBuffer;
 
+        public unsafe RCPointBuffer()
+        {
+            mPointBuffer = new NativePointBuffer(NativeMethods.RCPointBuffer_Create());
+        }
+
         /// <summary>
         /// A null native object throws NullReferenceException rather than returning zero.
         /// </summary>

@@ -12,6 +12,42 @@ namespace Autodesk.RealityComputing.Managed
    public class RCProject: IDisposable
    {
       /// <summary>
+      /// Opens the project file; a failed load does not throw, GetProjectLoadCode says what went
+      /// wrong.
+      /// </summary>
+      public unsafe RCProject(string filePath, RCFileAccess fileAccess, RCProjectUserEdits userEdits)
+      {
+         this.mProjectOwned = new OwnedProjectHandle(ProjectNativeMethods.Open(filePath, fileAccess, userEdits));
+         this.mProject = this.mProjectOwned.Get();
+      }
+
+
+      /// <summary>
+      /// The index-th scan of the project; an index out of range gives a scan whose calls throw.
+      /// </summary>
+      public unsafe RCScan GetScan(int index)
+      {
+         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
+         if (l_this_ptr == null)
+            throw new NullReferenceException("ReCap Project object is null.");
+         RCScan l_return_value = new RCScan(new ScanHandle(ProjectNativeMethods.GetScan(l_this_ptr, index)));
+         l_return_value.SetProjectRef(this);
+         GC.KeepAlive(this);
+         return l_return_value;
+      }
+
+
+      public unsafe RCStructuredScan GetStructuredScan(int index)
+      {
+         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
+         if (l_this_ptr == null)
+            throw new NullReferenceException("ReCap Project object is null.");
+         RCStructuredScan l_return_value = new RCStructuredScan(new NativeStructuredScan(ProjectNativeMethods.GetStructuredScan(l_this_ptr, index)));
+         GC.KeepAlive(this);
+         return l_return_value;
+      }
+
+      /// <summary>
       /// A null pointer throws instead of returning an error code, so callers get an exception
       /// rather than an RCCode.
       /// </summary>

@@ -11,6 +11,11 @@ namespace Autodesk.RealityComputing.Managed
     {
         private readonly ProjectionHandle mProjection;
 
+        public unsafe RCProjection()
+        {
+            mProjection = new ProjectionHandle(NativeMethods.RCProjection_Create());
+        }
+
         public unsafe void SetOrthographic(Double left, Double right, Double bottom, Double top, Double nearval, Double farval)
         {
             NativeMethods.RCProjection_SetOrthographic(mProjection.Get(), left, right, bottom, top, nearval, farval);

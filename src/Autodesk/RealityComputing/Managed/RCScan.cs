@@ -18,6 +18,11 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         private RCProject mProjectRef;
 
+        internal RCScan(ScanHandle scan)
+        {
+            mScan = scan;
+        }
+
         /// <summary>
         /// Set a reference back to the Project that contains this scan.
         /// </summary>

@@ -31,6 +31,11 @@ namespace Autodesk.RealityComputing.Managed
     {
         private readonly FilterHandle mFilter;
 
+        public unsafe RCInverseFilter()
+        {
+            mFilter = new FilterHandle(NativeMethods.RCSpatialFilter_Create(FilterType.Inverse));
+        }
+
         public override FilterType GetType()
         {
             return FilterType.Inverse;
@@ -76,6 +81,11 @@ namespace Autodesk.RealityComputing.Managed
     {
         private readonly FilterHandle mFilter;
 
+        public unsafe RCMultiSpatialFilter()
+        {
+            mFilter = new FilterHandle(NativeMethods.RCSpatialFilter_Create(FilterType.Multiple));
+        }
+
         public override FilterType GetType()
         {
             return FilterType.Multiple;
@@ -113,6 +123,11 @@ namespace Autodesk.RealityComputing.Managed
     public class RCMultiPlaneSpatialFilter : RCSpatialFilter, IDisposable
     {
         private readonly FilterHandle mFilter;
+
+        public unsafe RCMultiPlaneSpatialFilter()
+        {
+            mFilter = new FilterHandle(NativeMethods.RCSpatialFilter_Create(FilterType.MultiPlane));
+        }
 
         public override FilterType GetType()
         {

@@ -12,6 +12,11 @@ namespace Autodesk.RealityComputing.Managed
     {
         private readonly NativeSphericalModel mSphericalModel;
 
+        public unsafe RCSphericalModel(AngularParameters azimuth, AngularParameters elevation)
+        {
+            mSphericalModel = new NativeSphericalModel(NativeMethods.RCSphericalModel_Create(azimuth, elevation));
+        }
+
         public unsafe uint GetColumnCount()
         {
             if (*(long*)mSphericalModel.Get() == 0L)

@@ -13,6 +13,11 @@ namespace Autodesk.RealityComputing.Managed
     {
         private readonly NativeStructuredScan mStructuredScan;
 
+        internal RCStructuredScan(NativeStructuredScan structuredScan)
+        {
+            mStructuredScan = structuredScan;
+        }
+
         /// <summary>
         /// Returns false when the native load fails; IsLoaded reports the current state.
         /// </summary>
