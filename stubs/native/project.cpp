@@ -116,6 +116,13 @@ static bool parseLine(Project& p, std::istringstream& words, const std::string& 
     return true;
 }
 
+static void clearUserEdits(Project& p)
+{
+    p.clips.clear();
+    for (auto& s : p.scans)
+        s->deleted = 0;
+}
+
 static int load(Project& p, int userEdits)
 {
     if (!fs::exists(p.path))
@@ -137,11 +144,7 @@ static int load(Project& p, int userEdits)
         }
     }
     if (userEdits == NoEdits)
-    {
-        p.clips.clear();
-        for (auto& s : p.scans)
-            s->deleted = 0;
-    }
+        clearUserEdits(p);
     return rcOK;
 }
 
@@ -199,12 +202,7 @@ RC_EXPORT RCHandle* RCProject_GetStructuredScan(Project* p, int index)
 // Nothing adds a temporary filter, so there is none to remove.
 RC_EXPORT int RCProject_RemoveAllTemporarySpatialFilters(Project*) { return rcOK; }
 
-RC_EXPORT void RCProject_ClearUserEdits(Project* p)
-{
-    p->clips.clear();
-    for (auto& s : p->scans)
-        s->deleted = 0;
-}
+RC_EXPORT void RCProject_ClearUserEdits(Project* p) { clearUserEdits(*p); }
 
 RC_EXPORT int RCProject_RemoveLastClip(Project* p)
 {
@@ -255,8 +253,9 @@ RC_EXPORT int RCProject_CopyScansToProjectFolder(Project* p)
     for (auto& s : p->scans)
     {
         fs::path copy = folder / fs::path(s->file).filename();
-        if (!fs::exists(p->path.parent_path() / copy) || !fs::equivalent(p->scanPath(*s), p->path.parent_path() / copy))
-            fs::copy_file(p->scanPath(*s), p->path.parent_path() / copy, fs::copy_options::overwrite_existing, error);
+        fs::path source = p->scanPath(*s), target = p->path.parent_path() / copy;
+        if (!fs::exists(target) || !fs::equivalent(source, target))
+            fs::copy_file(source, target, fs::copy_options::overwrite_existing, error);
         if (error)
             return rcFailed;
         s->file = copy.string();
