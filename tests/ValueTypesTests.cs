@@ -75,9 +75,9 @@ public class ValueTypesTests
         Assert.Equal((1.0, 2.0, 3.0), (vector.x, vector.y, vector.z));
 
         var w = new RCVector2d(4, 5);
-        o recap;
-        Assert.True(w.ToReCapObject(&recap) == &recap);
-        Assert.Equal((4.0, 5.0), (recap.x, recap.y));
+        o native;
+        Assert.True(w.ToReCapObject(&native) == &native);
+        Assert.Equal((4.0, 5.0), (native.x, native.y));
         AcGeVector2d vector2;
         Assert.True(w.ToAcGeVector3D(&vector2) == &vector2);
         Assert.Equal((4.0, 5.0), (vector2.x, vector2.y));

@@ -29,7 +29,7 @@ namespace Autodesk.RealityComputing.Managed
       {
          Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
          if (l_this_ptr == null)
-            throw new NullReferenceException("ReCap Project object is null.");
+            throw new NullReferenceException("Project object is null.");
          RCScan l_return_value = new RCScan(new ScanHandle(ProjectNativeMethods.GetScan(l_this_ptr, index)));
          l_return_value.SetProjectRef(this);
          GC.KeepAlive(this);
@@ -41,7 +41,7 @@ namespace Autodesk.RealityComputing.Managed
       {
          Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
          if (l_this_ptr == null)
-            throw new NullReferenceException("ReCap Project object is null.");
+            throw new NullReferenceException("Project object is null.");
          RCStructuredScan l_return_value = new RCStructuredScan(new NativeStructuredScan(ProjectNativeMethods.GetStructuredScan(l_this_ptr, index)));
          GC.KeepAlive(this);
          return l_return_value;
