@@ -35,6 +35,8 @@ public class ProjectTests
         Assert.Equal(2, project.GetNumberOfScans());
         Assert.Equal(1, project.GetNumberOfStructuredScans());
         Assert.Equal(RCCode.rcOK, project.RemoveAllTemporarySpatialFilters());
+        project.Dispose();
+        Assert.Throws<NullReferenceException>(() => project.GetNumberOfScans());
     }
 
     [Fact]
@@ -50,6 +52,8 @@ public class ProjectTests
             Assert.Equal(RCCode.rcOK, project.Save());
         }
         Assert.True(File.Exists(missing));
+        using (var project = new RCProject(Path.GetTempPath(), RCFileAccess.ReadOnly, RCProjectUserEdits.All))
+            Assert.Equal(RCCode.rcFileOpenFailed, project.GetProjectLoadCode());
         foreach (string corrupt in new[] { "unit x\n", "scan a.rcs points=1 colour=1\n", "scan\n", "layer x\n", "scan a.rcs width\n" })
         {
             using var project = new RCProject(WriteProject(Site + corrupt), RCFileAccess.ReadOnly, RCProjectUserEdits.All);
@@ -146,6 +150,20 @@ public class ProjectTests
             Assert.True(scan.Load());
             Assert.Equal(RCCode.rcOK, project.CopyScansToProjectFolder());
         }
+
+        // A project whose name has a space, and two scans of one file name in two folders.
+        path = WriteProject("scan x/a.rcs points=1\nscan y/a.rcs points=2\n");
+        string named = Path.Combine(Path.GetDirectoryName(path), "my site.rcp");
+        File.Move(path, named);
+        foreach (string scan in new[] { "x", "y" })
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(path), scan)).FullName, "a.rcs"), scan);
+        using (var project = new RCProject(named, RCFileAccess.ReadWrite, RCProjectUserEdits.All))
+            Assert.Equal(RCCode.rcDuplicateFiles, project.CopyScansToProjectFolder());
+        File.WriteAllText(named, "scan x/a.rcs points=1\n");
+        using (var project = new RCProject(named, RCFileAccess.ReadWrite, RCProjectUserEdits.All))
+            Assert.Equal(RCCode.rcOK, project.CopyScansToProjectFolder());
+        using (var project = new RCProject(named, RCFileAccess.ReadWrite, RCProjectUserEdits.All))
+            Assert.Equal((RCCode.rcOK, 1UL), (project.GetProjectLoadCode(), project.GetNumberOfPoints()));
     }
 
     [Fact]

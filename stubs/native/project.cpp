@@ -3,12 +3,14 @@
 //
 // One entry a line; '#' starts a comment; blank lines are skipped:
 //   unit <n>
-//   scan <file> key=value ...   (file relative to the project file's folder)
+//   scan <file> key=value ...   (file relative to the project file's folder; quotes keep a space in it)
 //   clip <name>
 #include "rcnative.h"
 #include <charconv>
 #include <filesystem>
 #include <fstream>
+#include <iomanip>
+#include <map>
 #include <memory>
 #include <sstream>
 #include <string>
@@ -104,7 +106,7 @@ static bool parseLine(Project& p, std::istringstream& words, const std::string& 
         return false;
     auto scan = std::make_unique<Scan>();
     scan->project = &p;
-    if (!(words >> scan->file))
+    if (!(words >> std::quoted(scan->file)))
         return false;
     while (words >> word)
     {
@@ -128,7 +130,7 @@ static int load(Project& p, int userEdits)
     if (!fs::exists(p.path))
         return p.access == Overwrite ? rcOK : rcFileNotExist;
     std::ifstream in(p.path);
-    if (!in)
+    if (!in || fs::is_directory(p.path))
         return rcFileOpenFailed;
     std::string line;
     while (std::getline(in, line))
@@ -228,7 +230,7 @@ RC_EXPORT int RCProject_Save(Project* p)
     std::ofstream out(p->path);
     out << "unit " << p->unit << "\n";
     for (auto& s : p->scans)
-        out << "scan " << s->file << " points=" << s->points << " group=" << s->group << " type=" << s->type
+        out << "scan " << std::quoted(s->file) << " points=" << s->points << " group=" << s->group << " type=" << s->type
             << " intensity=" << text(s->intensityMin) << "," << text(s->intensityMax) << " normals=" << s->normals
             << " colors=" << s->colors << " intensities=" << s->intensities << " segmentinfo=" << s->segmentInfo
             << " timestamps=" << s->timeStamps << " width=" << s->width << " height=" << s->height
@@ -244,9 +246,16 @@ RC_EXPORT int RCProject_CopyScansToProjectFolder(Project* p)
 {
     if (p->access == ReadOnly)
         return rcReadOnly;
+    // Copies of one file name from two files would overwrite each other.
+    std::map<fs::path, fs::path> sources;
     for (auto& s : p->scans)
+    {
         if (!fs::exists(p->scanPath(*s)))
             return rcFileNotExist;
+        auto [named, added] = sources.emplace(fs::path(s->file).filename(), p->scanPath(*s));
+        if (!added && !fs::equivalent(named->second, p->scanPath(*s)))
+            return rcDuplicateFiles;
+    }
     fs::path folder = p->path.stem();
     std::error_code error;
     fs::create_directories(p->path.parent_path() / folder, error);

@@ -25,6 +25,7 @@ enum RCCode
     rcFileOpenFailed = 1002,
     rcFileCorrupt = 1003,
     rcReadOnly = 1008,
+    rcDuplicateFiles = 100017,
 };
 
 enum RCFileAccess { ReadOnly, ReadWrite, Overwrite };

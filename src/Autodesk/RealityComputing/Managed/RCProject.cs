@@ -219,13 +219,15 @@ namespace Autodesk.RealityComputing.Managed
 
       /// <summary>
       /// The owned handle is disposed only when disposing is true. The finalizer path leaves it
-      /// alone because it may already be finalized.
+      /// alone because it may already be finalized. Once it is disposed the raw pointer is null, so
+      /// every member throws.
       /// </summary>
-      protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          if (disposing)
          {
             ((IDisposable)this.mProjectOwned).Dispose();
+            this.mProject = null;
          }
       }
 
