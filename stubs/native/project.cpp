@@ -250,10 +250,11 @@ RC_EXPORT int RCProject_CopyScansToProjectFolder(Project* p)
     std::map<fs::path, fs::path> sources;
     for (auto& s : p->scans)
     {
-        if (!fs::exists(p->scanPath(*s)))
+        fs::path source = p->scanPath(*s);
+        if (!fs::exists(source))
             return rcFileNotExist;
-        auto [named, added] = sources.emplace(fs::path(s->file).filename(), p->scanPath(*s));
-        if (!added && !fs::equivalent(named->second, p->scanPath(*s)))
+        auto [named, added] = sources.emplace(fs::path(s->file).filename(), source);
+        if (!added && !fs::equivalent(named->second, source))
             return rcDuplicateFiles;
     }
     fs::path folder = p->path.stem();
