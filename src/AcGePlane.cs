@@ -17,6 +17,6 @@ public struct AcGePlane
     [SpecialName]
     public static unsafe void DisposeNative(AcGePlane* A_0)
     {
-        Module1.sn(A_0);
+        Module1.AcGePlane_DisposeNative(A_0);
     }
 }

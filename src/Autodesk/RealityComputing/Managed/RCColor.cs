@@ -22,7 +22,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe q* ToReCapObject(q* c)
         {
-            Module1.re(c, r, g, b, a);
+            Module1.q_Set(c, r, g, b, a);
             return c;
         }
 

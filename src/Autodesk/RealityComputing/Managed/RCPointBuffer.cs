@@ -25,7 +25,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            var result = Module1.rm(mPointBuffer.op_MemberSelection());
+            var result = Module1.RCPointBuffer_GetSize(mPointBuffer.op_MemberSelection());
             // Keeps this wrapper alive until the native call returns, so finalization cannot free
             // the buffer mid-call.
             GC.KeepAlive(this);
@@ -40,7 +40,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            Module1.rn(mPointBuffer.op_MemberSelection(), size);
+            Module1.RCPointBuffer_Resize(mPointBuffer.op_MemberSelection(), size);
             GC.KeepAlive(this);
         }
 
@@ -49,7 +49,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            Module1.rp(mPointBuffer.op_MemberSelection());
+            Module1.RCPointBuffer_Clear(mPointBuffer.op_MemberSelection());
             GC.KeepAlive(this);
         }
 
@@ -60,7 +60,7 @@ namespace Autodesk.RealityComputing.Managed
 
             // Casts the native enum value straight to the managed enum, so the two enums must
             // share numeric values.
-            var result = (RCCoordinateType)Module1.rq(mPointBuffer.op_MemberSelection());
+            var result = (RCCoordinateType)Module1.RCPointBuffer_GetCoordinateType(mPointBuffer.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -70,7 +70,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            Module1.rr(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCCoordinateType)type);
+            Module1.RCPointBuffer_SetCoordinateType(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCCoordinateType)type);
             GC.KeepAlive(this);
         }
 
@@ -84,7 +84,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            var result = Module1.rt(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
+            var result = Module1.RCPointBuffer_AddAttribute(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
             GC.KeepAlive(this);
             return result;
         }
@@ -95,7 +95,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            var result = Module1.ru(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
+            var result = Module1.RCPointBuffer_RemoveAttribute(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
             GC.KeepAlive(this);
             return result;
         }
@@ -106,7 +106,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            var result = Module1.rv(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
+            var result = Module1.RCPointBuffer_HasAttribute(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
             GC.KeepAlive(this);
             return result;
         }
@@ -121,7 +121,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            var result = Module1.sd(mPointBuffer.op_MemberSelection(), index, columnIndex);
+            var result = Module1.RCPointBuffer_SetColumnIndexAt(mPointBuffer.op_MemberSelection(), index, columnIndex);
             GC.KeepAlive(this);
             return result;
         }
@@ -132,7 +132,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mPointBuffer.Get() == 0L)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
-            var result = Module1.sg(mPointBuffer.op_MemberSelection(), index, rowIndex);
+            var result = Module1.RCPointBuffer_SetRowIndexAt(mPointBuffer.op_MemberSelection(), index, rowIndex);
             GC.KeepAlive(this);
             return result;
         }

@@ -23,7 +23,7 @@ namespace Autodesk.RealityComputing.Managed
                 throw new NullReferenceException("ReCap Spherical Model object is null.");
 
             // The native count is cast to uint, so values outside that range would wrap.
-            var result = (uint)Module1.ym(mSphericalModel.op_MemberSelection());
+            var result = (uint)Module1.RCSphericalModel_GetColumnCount(mSphericalModel.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -33,7 +33,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mSphericalModel.Get() == 0L)
                 throw new NullReferenceException("ReCap Spherical Model object is null.");
 
-            var result = (uint)Module1.yn(mSphericalModel.op_MemberSelection());
+            var result = (uint)Module1.RCSphericalModel_GetRowCount(mSphericalModel.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -46,7 +46,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mSphericalModel.Get() == 0L)
                 throw new NullReferenceException("ReCap Spherical Model object is null.");
 
-            var result = Module1.yv(mSphericalModel.op_MemberSelection(), bits);
+            var result = Module1.RCSphericalModel_ComputeTargetPrecision(mSphericalModel.op_MemberSelection(), bits);
             GC.KeepAlive(this);
             return result;
         }

@@ -27,7 +27,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mStructuredScan.Get() == 0L)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
-            var result = Module1.za(mStructuredScan.op_MemberSelection());
+            var result = Module1.RCStructuredScan_Load(mStructuredScan.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -40,7 +40,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mStructuredScan.Get() == 0L)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
-            Module1.zb(mStructuredScan.op_MemberSelection());
+            Module1.RCStructuredScan_Unload(mStructuredScan.op_MemberSelection());
             GC.KeepAlive(this);
         }
 
@@ -50,7 +50,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mStructuredScan.Get() == 0L)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
-            var result = Module1.zc(mStructuredScan.op_MemberSelection());
+            var result = Module1.RCStructuredScan_IsLoaded(mStructuredScan.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -64,7 +64,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mStructuredScan.Get() == 0L)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
-            var result = Module1.ze(mStructuredScan.op_MemberSelection());
+            var result = Module1.RCStructuredScan_Process(mStructuredScan.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -77,7 +77,7 @@ namespace Autodesk.RealityComputing.Managed
             if (*(long*)mStructuredScan.Get() == 0L)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
-            var result = (RCCode)Module1.zf(mStructuredScan.op_MemberSelection());
+            var result = (RCCode)Module1.RCStructuredScan_Save(mStructuredScan.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }
@@ -88,7 +88,7 @@ namespace Autodesk.RealityComputing.Managed
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             // The native count is cast to uint, so values outside that range would wrap.
-            var result = (uint)Module1.zt(mStructuredScan.op_MemberSelection());
+            var result = (uint)Module1.RCStructuredScan_GetSegmentCount(mStructuredScan.op_MemberSelection());
             GC.KeepAlive(this);
             return result;
         }

@@ -20,7 +20,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe o* ToReCapObject(o* a)
         {
-            Module1.qx(a, x, y);
+            Module1.o_Set(a, x, y);
             return a;
         }
 
@@ -29,7 +29,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe AcGeVector2d* ToAcGeVector3D(AcGeVector2d* a)
         {
-            Module1.qt(a, x, y);
+            Module1.AcGeVector2d_Set(a, x, y);
             return a;
         }
 

@@ -25,13 +25,13 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe AcGePoint3d* ToAcGePoint3D(AcGePoint3d* a)
         {
-            Module1.qs(a, x, y, z);
+            Module1.AcGePoint3d_Set(a, x, y, z);
             return a;
         }
 
         public unsafe AcGeVector3d* ToAcGeVector3D(AcGeVector3d* a)
         {
-            Module1.qr(a, x, y, z);
+            Module1.AcGeVector3d_Set(a, x, y, z);
             return a;
         }
 
