@@ -30,23 +30,3 @@ public struct AcGeVector2d
 {
     public double x, y;
 }
-
-/// <summary>
-/// Native 2D vector of the SDK's own.
-/// </summary>
-[StructLayout(LayoutKind.Sequential)]
-[NativeCppClass]
-public struct o
-{
-    public double x, y;
-}
-
-/// <summary>
-/// Native colour, one byte a channel.
-/// </summary>
-[StructLayout(LayoutKind.Sequential)]
-[NativeCppClass]
-public struct q
-{
-    public byte r, g, b, a;
-}

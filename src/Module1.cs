@@ -30,13 +30,13 @@ internal static class Module1
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     internal static extern unsafe void AcGeVector2d_Set(AcGeVector2d* p0, double x, double y);
 
-    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="o_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCVector2d_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal static extern unsafe void o_Set(o* p0, double x, double y);
+    internal static extern unsafe void RCVector2d_Set(Autodesk.RealityComputing.Foundation.RCVector2d* p0, double x, double y);
 
-    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="q_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
+    [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCColor_Set", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal static extern unsafe void q_Set(q* p0, byte r, byte g, byte b, byte a);
+    internal static extern unsafe void RCColor_Set(Autodesk.RealityComputing.Foundation.RCColor* p0, byte r, byte g, byte b, byte a);
 
     [System.Runtime.InteropServices.DllImport("RCNative", EntryPoint="RCPointBuffer_GetSize", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]

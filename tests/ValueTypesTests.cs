@@ -75,14 +75,14 @@ public class ValueTypesTests
         Assert.Equal((1.0, 2.0, 3.0), (vector.x, vector.y, vector.z));
 
         var w = new RCVector2d(4, 5);
-        o native;
+        Autodesk.RealityComputing.Foundation.RCVector2d native;
         Assert.True(w.ToReCapObject(&native) == &native);
         Assert.Equal((4.0, 5.0), (native.x, native.y));
         AcGeVector2d vector2;
         Assert.True(w.ToAcGeVector3D(&vector2) == &vector2);
         Assert.Equal((4.0, 5.0), (vector2.x, vector2.y));
 
-        q color;
+        Autodesk.RealityComputing.Foundation.RCColor color;
         Assert.True(new RCColor(10, 20, 30, 40).ToReCapObject(&color) == &color);
         Assert.Equal((10, 20, 30, 40), (color.r, color.g, color.b, color.a));
 

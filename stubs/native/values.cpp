@@ -7,8 +7,8 @@
 struct AcGePoint3d { double x, y, z; };
 struct AcGeVector3d { double x, y, z; };
 struct AcGeVector2d { double x, y; };
-struct o { double x, y; };
-struct q { uint8_t r, g, b, a; };
+struct RCVector2d { double x, y; };
+struct RCColor { uint8_t r, g, b, a; };
 struct AcGePlane { uint8_t data[24]; };
 
 struct RCString
@@ -20,8 +20,8 @@ struct RCString
 RC_EXPORT void AcGePoint3d_Set(AcGePoint3d* p, double x, double y, double z) { *p = {x, y, z}; }
 RC_EXPORT void AcGeVector3d_Set(AcGeVector3d* v, double x, double y, double z) { *v = {x, y, z}; }
 RC_EXPORT void AcGeVector2d_Set(AcGeVector2d* v, double x, double y) { *v = {x, y}; }
-RC_EXPORT void o_Set(o* v, double x, double y) { *v = {x, y}; }
-RC_EXPORT void q_Set(q* c, uint8_t r, uint8_t g, uint8_t b, uint8_t a) { *c = {r, g, b, a}; }
+RC_EXPORT void RCVector2d_Set(RCVector2d* v, double x, double y) { *v = {x, y}; }
+RC_EXPORT void RCColor_Set(RCColor* c, uint8_t r, uint8_t g, uint8_t b, uint8_t a) { *c = {r, g, b, a}; }
 RC_EXPORT void AcGePlane_DisposeNative(AcGePlane* plane) { std::memset(plane, 0, sizeof(AcGePlane)); }
 
 RC_EXPORT const char* GetAnsiChars(RCString* s) { return s ? s->mAnsi.c_str() : nullptr; }

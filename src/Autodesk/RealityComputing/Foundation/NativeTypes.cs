@@ -37,4 +37,24 @@ namespace Autodesk.RealityComputing.Foundation
     {
         public void* mNativeObject;
     }
+
+    /// <summary>
+    /// Native 2D vector of the SDK's own.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    [NativeCppClass]
+    public struct RCVector2d
+    {
+        public double x, y;
+    }
+
+    /// <summary>
+    /// Native colour, one byte a channel.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    [NativeCppClass]
+    public struct RCColor
+    {
+        public byte r, g, b, a;
+    }
 }

@@ -20,9 +20,9 @@ namespace Autodesk.RealityComputing.Managed
         /// <summary>
         /// Writes the channels into caller-owned native storage and returns the same pointer.
         /// </summary>
-        public unsafe q* ToReCapObject(q* c)
+        public unsafe Foundation.RCColor* ToReCapObject(Foundation.RCColor* c)
         {
-            Module1.q_Set(c, r, g, b, a);
+            Module1.RCColor_Set(c, r, g, b, a);
             return c;
         }
 

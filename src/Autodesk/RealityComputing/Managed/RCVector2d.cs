@@ -18,9 +18,9 @@ namespace Autodesk.RealityComputing.Managed
         /// <summary>
         /// Writes x and y into caller-owned native storage and returns that same pointer.
         /// </summary>
-        public unsafe o* ToReCapObject(o* a)
+        public unsafe Foundation.RCVector2d* ToReCapObject(Foundation.RCVector2d* a)
         {
-            Module1.o_Set(a, x, y);
+            Module1.RCVector2d_Set(a, x, y);
             return a;
         }
 
