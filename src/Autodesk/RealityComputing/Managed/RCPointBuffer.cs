@@ -148,7 +148,7 @@ namespace Autodesk.RealityComputing.Managed
         {
             if (disposing)
             {
-                ((IDisposable)mPointBuffer).Dispose();
+                mPointBuffer.Dispose();
             }
         }
 

@@ -27,24 +27,24 @@ namespace Autodesk.RealityComputing.Managed
       /// </summary>
       public unsafe RCScan GetScan(int index)
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("Project object is null.");
-         RCScan l_return_value = new RCScan(new ScanHandle(ProjectNativeMethods.GetScan(l_this_ptr, index)));
-         l_return_value.SetProjectRef(this);
+         RCScan result = new RCScan(new ScanHandle(ProjectNativeMethods.GetScan(project, index)));
+         result.SetProjectRef(this);
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
 
       public unsafe RCStructuredScan GetStructuredScan(int index)
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("Project object is null.");
-         RCStructuredScan l_return_value = new RCStructuredScan(new NativeStructuredScan(ProjectNativeMethods.GetStructuredScan(l_this_ptr, index)));
+         RCStructuredScan result = new RCStructuredScan(new NativeStructuredScan(ProjectNativeMethods.GetStructuredScan(project, index)));
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
       /// <summary>
@@ -53,38 +53,38 @@ namespace Autodesk.RealityComputing.Managed
       /// </summary>
       public unsafe RCCode GetProjectLoadCode()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCCode l_return_value = ProjectNativeMethods.GetProjectLoadCode(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCCode result = ProjectNativeMethods.GetProjectLoadCode(project);
          // Without this, the GC could finalize this object while the native call still uses the
          // pointer, since "this" is not referenced after the pointer is copied out.
          GC.KeepAlive(this);
-         // The native result is cast through int, so the managed and native enums must keep the
+         // The native result is cast straight to RCCode, so the managed and native enums must keep the
          // same numeric values.
-         return (RCCode)(int)(l_return_value);
+         return (RCCode)result;
       }
 
 
       public unsafe RCCode Save()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCCode l_return_value = ProjectNativeMethods.Save(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCCode result = ProjectNativeMethods.Save(project);
          GC.KeepAlive(this);
-         return (RCCode)(int)(l_return_value);
+         return (RCCode)result;
       }
 
 
       public unsafe RCUnitType GetUnitType()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCUnitType l_return_value = ProjectNativeMethods.GetUnitType(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCUnitType result = ProjectNativeMethods.GetUnitType(project);
          GC.KeepAlive(this);
-         return (RCUnitType)(int)(l_return_value);
+         return (RCUnitType)result;
       }
 
 
@@ -93,77 +93,77 @@ namespace Autodesk.RealityComputing.Managed
       /// </summary>
       public unsafe ulong GetNumberOfPoints()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         ulong l_return_value = ProjectNativeMethods.GetNumberOfPoints(l_this_ptr);
+         ulong result = ProjectNativeMethods.GetNumberOfPoints(project);
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
 
       public unsafe int GetNumberOfScans()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         int l_return_value = ProjectNativeMethods.GetNumberOfScans(l_this_ptr);
+         int result = ProjectNativeMethods.GetNumberOfScans(project);
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
 
       public unsafe int GetNumberOfStructuredScans()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         int l_return_value = ProjectNativeMethods.GetNumberOfStructuredScans(l_this_ptr);
+         int result = ProjectNativeMethods.GetNumberOfStructuredScans(project);
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
 
       public unsafe RCCode RemoveAllTemporarySpatialFilters()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCCode l_return_value = ProjectNativeMethods.RemoveAllTemporarySpatialFilters(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCCode result = ProjectNativeMethods.RemoveAllTemporarySpatialFilters(project);
          GC.KeepAlive(this);
-         return (RCCode)(int)(l_return_value);
+         return (RCCode)result;
       }
 
 
       public unsafe void ClearUserEdits()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         ProjectNativeMethods.ClearUserEdits(l_this_ptr);
+         ProjectNativeMethods.ClearUserEdits(project);
          GC.KeepAlive(this);
       }
 
 
       public unsafe RCCode RemoveLastClip()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCCode l_return_value = ProjectNativeMethods.RemoveLastClip(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCCode result = ProjectNativeMethods.RemoveLastClip(project);
          GC.KeepAlive(this);
-         return (RCCode)(int)(l_return_value);
+         return (RCCode)result;
       }
 
 
       public unsafe RCCode RemoveAllClips()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCCode l_return_value = ProjectNativeMethods.RemoveAllClips(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCCode result = ProjectNativeMethods.RemoveAllClips(project);
          GC.KeepAlive(this);
-         return (RCCode)(int)(l_return_value);
+         return (RCCode)result;
       }
 
 
@@ -173,33 +173,33 @@ namespace Autodesk.RealityComputing.Managed
       /// </summary>
       public unsafe void SetSystemMemoryLimitInMB(ulong megaBytes)
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         ProjectNativeMethods.SetSystemMemoryLimitInMB(l_this_ptr, megaBytes);
+         ProjectNativeMethods.SetSystemMemoryLimitInMB(project, megaBytes);
          GC.KeepAlive(this);
       }
 
 
       public unsafe ulong GetSystemMemoryLimitInMB()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         ulong l_return_value = ProjectNativeMethods.GetSystemMemoryLimitInMB(l_this_ptr);
+         ulong result = ProjectNativeMethods.GetSystemMemoryLimitInMB(project);
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
 
       public unsafe RCCode CopyScansToProjectFolder()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         Autodesk.RealityComputing.Foundation.RCCode l_return_value = ProjectNativeMethods.CopyScansToProjectFolder(l_this_ptr);
+         Autodesk.RealityComputing.Foundation.RCCode result = ProjectNativeMethods.CopyScansToProjectFolder(project);
          GC.KeepAlive(this);
-         return (RCCode)(int)(l_return_value);
+         return (RCCode)result;
       }
 
 
@@ -209,12 +209,12 @@ namespace Autodesk.RealityComputing.Managed
       [return: MarshalAs(UnmanagedType.U1)]
       public unsafe bool PermanentlyDeletePoints()
       {
-         Autodesk.RealityComputing.Data.RCProject* l_this_ptr = this.mProject;
-         if (l_this_ptr == null)
+         Autodesk.RealityComputing.Data.RCProject* project = this.mProject;
+         if (project == null)
             throw new NullReferenceException("ReCap Project object is null.");
-         bool l_return_value = ProjectNativeMethods.PermanentlyDeletePoints(l_this_ptr);
+         bool result = ProjectNativeMethods.PermanentlyDeletePoints(project);
          GC.KeepAlive(this);
-         return l_return_value;
+         return result;
       }
 
       /// <summary>
@@ -226,7 +226,7 @@ namespace Autodesk.RealityComputing.Managed
       {
          if (disposing)
          {
-            ((IDisposable)this.mProjectOwned).Dispose();
+            this.mProjectOwned.Dispose();
             this.mProject = null;
          }
       }

@@ -120,7 +120,7 @@ namespace Autodesk.RealityComputing.Managed
         {
             if (disposing)
             {
-                ((IDisposable)mSphericalModel).Dispose();
+                mSphericalModel.Dispose();
             }
         }
 

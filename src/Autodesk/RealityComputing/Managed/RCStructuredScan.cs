@@ -104,7 +104,7 @@ namespace Autodesk.RealityComputing.Managed
         {
             if (disposing)
             {
-                ((IDisposable)mStructuredScan).Dispose();
+                mStructuredScan.Dispose();
             }
         }
 
