@@ -106,38 +106,19 @@ namespace Autodesk.RealityComputing.Managed
         }
 
         /// <summary>
-        /// Each value is boxed before concatenation, and every line except the last, Height, ends
-        /// with a period and a newline.
+        /// Every line except the last, Height, ends with a period and a newline.
         /// </summary>
         public override string ToString()
         {
-            string a = "";
-            ValueType b;
-            string c, d;
-            ValueType g;
-            string i, j;
-            ValueType p;
-            string r;
-            ValueType s;
-            string t = ".\n";
-            s = (ValueType)Origin;
-            a = string.Concat("Origin:  " + s, t);
-            r = ".\n";
-            // Reading Radius, AxisOfSymmetry and Height each makes a separate native call on the
-            // handle.
-            p = (ValueType)Radius;
-            j = string.Concat("Radius:  " + p, r);
-            a = string.Concat(a, j);
-            i = ".\n";
-            g = (ValueType)AxisOfSymmetry;
-            d = string.Concat("Axis of Symmetry:  " + g, i);
-            a = string.Concat(a, d);
-            b = (ValueType)Height;
-            c = "Height:  " + b;
-            a = string.Concat(a, c);
+            // Reading Origin, Radius, AxisOfSymmetry and Height each makes a separate native call on
+            // the handle.
+            string text = "Origin:  " + Origin + ".\n"
+                + "Radius:  " + Radius + ".\n"
+                + "Axis of Symmetry:  " + AxisOfSymmetry + ".\n"
+                + "Height:  " + Height;
             // Keeps the wrapper alive until all native reads used for the text have completed.
             GC.KeepAlive(this);
-            return a;
+            return text;
         }
 
         public void ReservedCylinderHook()

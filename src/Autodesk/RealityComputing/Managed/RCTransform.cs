@@ -19,22 +19,10 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public override string ToString()
         {
-            string a = "";
-            string b = "\n";
-            a += b;
-            string c, d, g, i, j, p, r, s;
-            string t = b;
-            s = translation.ToString();
-            r = "Translation:            " + s;
-            a += r + t;
-            p = "\n";
-            j = scale.ToString();
-            i = "Scale:                  " + j;
-            a += i + p;
-            g = "\n";
-            d = rotation.ToString();
-            c = "Rotation(Euler angles): " + d;
-            return a += c + g;
+            return "\n"
+                + "Translation:            " + translation.ToString() + "\n"
+                + "Scale:                  " + scale.ToString() + "\n"
+                + "Rotation(Euler angles): " + rotation.ToString() + "\n";
         }
 
         public RCVector3d translation
