@@ -64,11 +64,11 @@ namespace Autodesk.RealityComputing.Managed
             public double end;
             public double step;
 
-            public AngularParameters(double p0, double p1, double p2)
+            public AngularParameters(double start, double end, double step)
             {
-                start = p0;
-                end = p1;
-                step = p2;
+                this.start = start;
+                this.end = end;
+                this.step = step;
             }
 
             public override string ToString()
