@@ -22,7 +22,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe uint GetSize()
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             var result = Module1.RCPointBuffer_GetSize(mPointBuffer.op_MemberSelection());
@@ -37,7 +37,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe void Resize(uint size)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             Module1.RCPointBuffer_Resize(mPointBuffer.op_MemberSelection(), size);
@@ -46,7 +46,7 @@ namespace Autodesk.RealityComputing.Managed
 
         public unsafe void Clear()
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             Module1.RCPointBuffer_Clear(mPointBuffer.op_MemberSelection());
@@ -55,7 +55,7 @@ namespace Autodesk.RealityComputing.Managed
 
         public unsafe RCCoordinateType GetCoordinateType()
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             // Casts the native enum value straight to the managed enum, so the two enums must
@@ -67,7 +67,7 @@ namespace Autodesk.RealityComputing.Managed
 
         public unsafe void SetCoordinateType(RCCoordinateType type)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             Module1.RCPointBuffer_SetCoordinateType(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCCoordinateType)type);
@@ -81,7 +81,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool AddAttribute(RCAttributeType attribute)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             var result = Module1.RCPointBuffer_AddAttribute(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
@@ -92,7 +92,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool RemoveAttribute(RCAttributeType attribute)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             var result = Module1.RCPointBuffer_RemoveAttribute(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
@@ -103,7 +103,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasAttribute(RCAttributeType attribute)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             var result = Module1.RCPointBuffer_HasAttribute(mPointBuffer.op_MemberSelection(), (Autodesk.RealityComputing.Data.RCAttributeType)attribute);
@@ -118,7 +118,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetColumnIndexAt(ulong index, uint columnIndex)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             var result = Module1.RCPointBuffer_SetColumnIndexAt(mPointBuffer.op_MemberSelection(), index, columnIndex);
@@ -129,7 +129,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetRowIndexAt(ulong index, uint rowIndex)
         {
-            if (*(long*)mPointBuffer.Get() == 0L)
+            if (mPointBuffer.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Point Buffer object is null.");
 
             var result = Module1.RCPointBuffer_SetRowIndexAt(mPointBuffer.op_MemberSelection(), index, rowIndex);

@@ -19,7 +19,7 @@ namespace Autodesk.RealityComputing.Managed
 
         public unsafe uint GetColumnCount()
         {
-            if (*(long*)mSphericalModel.Get() == 0L)
+            if (mSphericalModel.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Spherical Model object is null.");
 
             // The native count is cast to uint, so values outside that range would wrap.
@@ -30,7 +30,7 @@ namespace Autodesk.RealityComputing.Managed
 
         public unsafe uint GetRowCount()
         {
-            if (*(long*)mSphericalModel.Get() == 0L)
+            if (mSphericalModel.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Spherical Model object is null.");
 
             var result = (uint)Module1.RCSphericalModel_GetRowCount(mSphericalModel.op_MemberSelection());
@@ -43,7 +43,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe double ComputeTargetPrecision(uint bits)
         {
-            if (*(long*)mSphericalModel.Get() == 0L)
+            if (mSphericalModel.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Spherical Model object is null.");
 
             var result = Module1.RCSphericalModel_ComputeTargetPrecision(mSphericalModel.op_MemberSelection(), bits);

@@ -24,7 +24,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Load()
         {
-            if (*(long*)mStructuredScan.Get() == 0L)
+            if (mStructuredScan.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             var result = Module1.RCStructuredScan_Load(mStructuredScan.op_MemberSelection());
@@ -37,7 +37,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe void Unload()
         {
-            if (*(long*)mStructuredScan.Get() == 0L)
+            if (mStructuredScan.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             Module1.RCStructuredScan_Unload(mStructuredScan.op_MemberSelection());
@@ -47,7 +47,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsLoaded()
         {
-            if (*(long*)mStructuredScan.Get() == 0L)
+            if (mStructuredScan.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             var result = Module1.RCStructuredScan_IsLoaded(mStructuredScan.op_MemberSelection());
@@ -61,7 +61,7 @@ namespace Autodesk.RealityComputing.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Process()
         {
-            if (*(long*)mStructuredScan.Get() == 0L)
+            if (mStructuredScan.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             var result = Module1.RCStructuredScan_Process(mStructuredScan.op_MemberSelection());
@@ -74,7 +74,7 @@ namespace Autodesk.RealityComputing.Managed
         /// </summary>
         public unsafe RCCode Save()
         {
-            if (*(long*)mStructuredScan.Get() == 0L)
+            if (mStructuredScan.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             var result = (RCCode)Module1.RCStructuredScan_Save(mStructuredScan.op_MemberSelection());
@@ -84,7 +84,7 @@ namespace Autodesk.RealityComputing.Managed
 
         public unsafe uint GetSegmentCount()
         {
-            if (*(long*)mStructuredScan.Get() == 0L)
+            if (mStructuredScan.Get()->mNativeObject == null)
                 throw new NullReferenceException("ReCap Structured Scan object is null.");
 
             // The native count is cast to uint, so values outside that range would wrap.
